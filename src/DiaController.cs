@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class DiaController : MonoBehaviour
+{
+    public delegate void XocXong();
+    public XocXong xocXong;
+
+    public delegate void MoXong();
+    public XocXong moXong;
+
+    public void funcXocXong()
+    {
+        xocXong();
+    }
+
+    public void funcMoXong()
+    {
+        moXong();
+    }
+}
