@@ -1,0 +1,2 @@
+// Stand-in for the Firebase SDK (not on NuGet): the scripts only name it.
+namespace Firebase.Database;
