@@ -112,7 +112,12 @@ public static class Debug
 public static class PlayerPrefs
 {
 	public static string GetString(string key, string defaultValue) => File.Exists("prefs/" + key) ? File.ReadAllText("prefs/" + key) : defaultValue;
-	public static void SetString(string key, string value) => File.WriteAllText($"{Directory.CreateDirectory("prefs")}/{key}", value);
+
+	public static void SetString(string key, string value)
+	{
+		Directory.CreateDirectory("prefs");
+		File.WriteAllText("prefs/" + key, value);
+	}
 }
 
 public class WWWForm
