@@ -45,7 +45,7 @@ public class BXHController : MonoBehaviour
         WWWForm form = new WWWForm();
         form.AddField("name", PlayerPrefs.GetString("username", string.Empty));
         form.AddField("score", PlayerPrefs.GetString("money", "0"));
-        WWW www = new WWW("http://leaderboard.example/BXHBauCua/bxh.php", form);
+        using WWW www = new WWW("http://leaderboard.example/BXHBauCua/bxh.php", form);
         yield return www;
 
         if (www.error == null)

@@ -126,13 +126,13 @@ public class WWWForm
 	public void AddField(string fieldName, string value) => fields[fieldName] = value;
 }
 
-public class WWW
+public class WWW : HttpClient
 {
 	public string text, error;
 
 	public WWW(string url, WWWForm form)
 	{
-		try { text = new HttpClient().PostAsync(url, new FormUrlEncodedContent(form.fields)).Result.EnsureSuccessStatusCode().Content.ReadAsStringAsync().Result; }
+		try { text = PostAsync(url, new FormUrlEncodedContent(form.fields)).Result.EnsureSuccessStatusCode().Content.ReadAsStringAsync().Result; }
 		catch (Exception e) { error = e.GetBaseException().Message; }
 	}
 }
