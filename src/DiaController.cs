@@ -6,7 +6,7 @@ public class DiaController : MonoBehaviour
     public XocXong xocXong;
 
     public delegate void MoXong();
-    public XocXong moXong;
+    public MoXong moXong;
 
     public void funcXocXong()
     {
